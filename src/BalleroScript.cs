@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class BalleroScript : MonoBehaviour
+{
+    public GameObject rikki;
+    public bool balleroGlow = true;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+    public void playSound()
+    {
+        GetComponent<AudioSource>().Play();
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void SetRikki()
+    {
+        gameObject.GetComponent<SpriteRenderer>().enabled = false;
+        rikki.SetActive(true);
+        gameObject.GetComponent<CircleCollider2D>().enabled = false;
+    }
+
+    void OnTriggerEnter2D(Collider2D handi)
+    {
+        if (handi.gameObject.tag == "Player" && handi.gameObject.GetComponent<RollBackPositions>().rollingback == false && handi.gameObject.GetComponent<RollBackPositions>().deathrollingback == false)
+        {
+            handi.gameObject.GetComponentInParent<RollBackPositions>().handcollide.StartLoseRollBack(false);
+        }
+    }
+}

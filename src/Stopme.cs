@@ -1,0 +1,56 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Stopme : MonoBehaviour
+{
+    private GameObject bpallo;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void OnCollisionEnter(Collision other)
+    {
+        if (this.gameObject.tag == "Scenery" && other.gameObject.tag == "Ballero")
+        {
+            other.gameObject.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            other.gameObject.GetComponent<Animator>().SetTrigger("Kekkuulio");
+            StartCoroutine(NEWSPANW(other.gameObject));
+            Destroy(other.gameObject, 2.5f);
+
+        }
+        else if (other.gameObject.tag == "Ballero")
+        {
+            other.gameObject.GetComponent<AudioSource>().Play();
+        }
+    }
+
+    IEnumerator NEWSPANW(GameObject oz)
+    {
+        if (bpallo == null)
+        {
+            GameObject.FindGameObjectWithTag("Player").GetComponent<RollBackPositions>().sounds.PlayFanfareSound();
+            bpallo = this.gameObject;
+            yield return new WaitForSeconds(2f);
+            bpallo = null;
+            bpallo = Instantiate(oz, new Vector3(0, 0, -2), Quaternion.identity);
+            bpallo.transform.localScale = new Vector3(1, 1, 1);
+            bpallo = null;
+
+        }
+
+        else
+        {
+            yield return new WaitForSeconds(0);
+        }
+    }
+
+}
