@@ -897,7 +897,7 @@ public class ButtonScoreTexts : MonoBehaviour
             {
                 if (PlayerPrefs.GetFloat("OldBossstretch") < 999)
                 {
-                    this.gameObject.GetComponent<Text>().text = (PlayerPrefs.GetFloat("OldBossstretch") * 100).ToString("F2") + " m";
+                    this.gameObject.GetComponent<Text>().text = PlayerPrefs.GetFloat("OldBossstretch").ToString("F2") + " m";
                 }
             }
         }
