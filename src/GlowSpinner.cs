@@ -1,0 +1,29 @@
+using System.Collections;
+using UnityEngine;
+
+public class GlowSpinner : MonoBehaviour
+{
+    public void KillGlow()
+    {
+        GetComponent<SpriteRenderer>().enabled = false;
+    }
+
+    public void RecreateGlow()
+    {
+        GetComponent<SpriteRenderer>().enabled = true;
+    }
+
+    public void SUPERGLOW()
+    {
+        StartCoroutine(superglow());
+    }
+
+    IEnumerator superglow()
+    {
+        SpriteRenderer glow = GetComponent<SpriteRenderer>();
+        Color color = glow.color;
+        glow.color = new Color(1f, 1f, 1f, 1f);
+        yield return new WaitForSeconds(0.2f);
+        glow.color = color;
+    }
+}

@@ -1,0 +1,57 @@
+using UnityEngine;
+
+public class OpenSomethingScript : MonoBehaviour
+{
+    public GameObject puffORhatch;
+    public GameObject ONLYVENDINGVIPU;
+    public GameObject vipu;
+    public bool openingthehatch;
+    public int fridge1hatch2null3;
+    Transform vanhempi;
+
+    void Start()
+    {
+        vanhempi = transform.parent;
+    }
+
+    void Update()
+    {
+        // Held means inside the arm: open, leave the arm and let HandCollide.GimmeABreak end the grab.
+        HandCollide handcollide = GetComponentInParent<HandCollide>();
+        if (handcollide)
+        {
+            // The reverse of what GimmeABreak turns back on.
+            if (GetComponent<BoxCollider2D>())
+            {
+                if (puffORhatch.name != "ChairBack")
+                {
+                    puffORhatch.GetComponentInChildren<BoxCollider2D>().enabled = false;
+                }
+                else
+                {
+                    GameObject.Find("Handle").GetComponent<BoxCollider2D>().enabled = false;
+                }
+            }
+            if (GetComponent<PolygonCollider2D>())
+            {
+                if (puffORhatch && puffORhatch.name != "explosion" && handcollide.nameofscene != "Work3")
+                {
+                    puffORhatch.GetComponentInChildren<PolygonCollider2D>().enabled = false;
+                }
+                if (ONLYVENDINGVIPU != null)
+                {
+                    ONLYVENDINGVIPU.transform.GetChild(0).GetComponent<PolygonCollider2D>().enabled = false;
+                    ONLYVENDINGVIPU.GetComponent<PolygonCollider2D>().enabled = true;
+                }
+            }
+            if (GetComponent<EdgeCollider2D>())
+            {
+                puffORhatch.GetComponentInChildren<EdgeCollider2D>().enabled = false;
+            }
+            openingthehatch = true;
+
+            transform.SetParent(vanhempi);
+            handcollide.StartGimmeABreak();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class OrderNumSohittu : MonoBehaviour
+{
+    public int sohimiskerrat;
+    public int maximisohimiset;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ToolFickle : MonoBehaviour
+{
+    public bool canTake;
+}
