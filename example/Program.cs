@@ -53,8 +53,7 @@ static class Program
             var keys = new[] { KeyCode.UpArrow, KeyCode.DownArrow, KeyCode.LeftArrow, KeyCode.RightArrow, KeyCode.Return, KeyCode.Escape };
             for (int i = 0; i < keys.Length; i++)
             {
-                var binding = (keyType)(i + 1);
-                Make("Key " + binding, g => { g.GetComponent<KeyBinding>().keyName = binding; g.GetComponent<KeyBinding>().thisKey = keys[(int)binding - 1]; }, "Untagged", typeof(Button), typeof(KeyBinding));
+                Make("Key" + i, g => { g.GetComponent<KeyBinding>().keyName = (keyType)(i + 1); g.GetComponent<KeyBinding>().thisKey = keys[i]; }, "Untagged", typeof(Button), typeof(KeyBinding));
             }
             Make("KeybindingManager", null, "Untagged", typeof(KeyBindingManager), typeof(DontDestroy));
             Make("SteamManager", null, "Untagged", typeof(SteamManager), typeof(DontDestroy));
