@@ -84,8 +84,9 @@ namespace UnityEngine
     {
         public static int width, height;
         public static bool fullScreen;
-        /// <summary>What the host's display offers, smallest first.</summary>
-        public static Resolution[] resolutions;
+        static Resolution[] modes;
+        /// <summary>What the host's display offers, smallest first; a fresh copy each read, as in Unity.</summary>
+        public static Resolution[] resolutions { get => (Resolution[])modes.Clone(); set => modes = value; }
         internal static void Reset()
         {
             width = 1280; height = 720; fullScreen = false;

@@ -67,7 +67,10 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f, pitch = 1f;
+        public float pitch = 1f;
+        float level = 1f;
+        /// <summary>Kept between 0 and 1, as Unity clamps it.</summary>
+        public float volume { get => level; set => level = Mathf.Clamp01(value); }
         public bool loop, playOnAwake = true, mute;
         double playingUntil = -1;
         /// <summary>How many times Play or PlayOneShot started a sound here.</summary>
