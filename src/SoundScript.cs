@@ -29,7 +29,7 @@ public class SoundScript : MonoBehaviour
                 if (ambienttaltiot.Length == 1)
                 {
                     ambienttaltio = ambienttaltiot[0];
-                    ambienttaltio.transform.SetParent(instance.transform);
+                    ambienttaltio.transform.SetParent(transform);
                 }
             
                 instance = this;
