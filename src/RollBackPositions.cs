@@ -70,9 +70,9 @@ public class RollBackPositions : MonoBehaviour
             }
         }
 
-        if (!PlayerPrefs.HasKey("Venypituus"))
+        if (!PlayerPrefs.HasKey("venypituus"))
         {
-            PlayerPrefs.SetFloat("Venypituus", 0);
+            PlayerPrefs.SetFloat("venypituus", 0);
             PlayerPrefs.Save();
         }
         if (!PlayerPrefs.HasKey("Leveldeaths"))
