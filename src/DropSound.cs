@@ -3,11 +3,13 @@ using UnityEngine;
 
 public class DropSound : MonoBehaviour
 {
-    bool quiet;
+    // Kept as a time, not a flag reset at the end of the coroutine: the caller runs it on its own
+    // object (HandCollide), whose coroutines are stopped when the arm restarts.
+    float quietUntil;
 
     void OnCollisionEnter2D(Collision2D collision)
     {
-        if (!quiet)
+        if (Time.time >= quietUntil)
         {
             GetComponent<AudioSource>().Play();
         }
@@ -15,8 +17,7 @@ public class DropSound : MonoBehaviour
 
     public IEnumerator cancelsoundsforasec()
     {
-        quiet = true;
-        yield return new WaitForSeconds(1f);
-        quiet = false;
+        quietUntil = Time.time + 1f;
+        yield break;
     }
 }
