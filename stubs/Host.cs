@@ -87,8 +87,13 @@ namespace UnityEngine
             if (!a.activeInHierarchy || !b.activeInHierarchy) return;
             if (message.Contains("Enter")) { touching.Add((a, b)); touching.Add((b, a)); }
             if (message.Contains("Exit")) { touching.Remove((a, b)); touching.Remove((b, a)); }
-            SendAll(a, message, arg(a, b));
-            SendAll(b, message, arg(b, a));
+            foreach (var (me, other) in new[] { (a, b), (b, a) })
+            {
+                SendAll(me, message, arg(me, other));
+                // As in Unity, a child collider's contacts also reach its parent's rigidbody object.
+                var body = me.GetComponentInParent<Rigidbody2D>();
+                if (body && body.gameObject != me) SendAll(body.gameObject, message, arg(me, other));
+            }
         }
         static void SendAll(GameObject go, string message, params object[] args)
         {
