@@ -102,12 +102,14 @@ public abstract class LevelTest : EngineTest
                 p.collectibleamount = Make("Amount", "Untagged", canvas.transform, null, typeof(Text)).GetComponent<Text>();
                 p.PauseImage = Make("PauseImage", "Untagged", canvas.transform, x => x.SetActive(false), typeof(Animator));
                 p.eventsystemi = Make("EventSystem", "Untagged", null, x => x.SetActive(false), typeof(EventSystem), typeof(StandaloneInputModule));
-                p.ready = Make("Ready", "Untagged", canvas.transform, null, typeof(Animator));
-                p.grabit = Make("Grabit", "Untagged", canvas.transform, x => x.SetActive(false), typeof(Animator));
+                p.ready = Make("Ready", "Untagged", canvas.transform, null, typeof(Animator), typeof(SpriteRenderer));
+                p.grabit = Make("Grabit", "Untagged", canvas.transform, x => x.SetActive(false), typeof(Animator), typeof(SpriteRenderer));
                 p.N1 = Make("N1", "Untagged", canvas.transform);
                 p.N2 = Make("N2", "Untagged", canvas.transform);
                 Make("Check", "Untagged", p.N1.transform);
                 Make("Check", "Untagged", p.N2.transform);
+                // Make ends with every object active; these start hidden in the scene.
+                foreach (var hidden in new[] { p.PauseImage, p.eventsystemi, p.grabit }) hidden.SetActive(false);
             }, typeof(LocalMulti), typeof(PointsScript));
             Make("Spawn", "Spawn", null, g =>
             {
