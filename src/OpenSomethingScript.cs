@@ -20,6 +20,7 @@ public class OpenSomethingScript : MonoBehaviour
         HandCollide handcollide = GetComponentInParent<HandCollide>();
         if (handcollide)
         {
+            transform.SetParent(vanhempi);
             // The reverse of what GimmeABreak turns back on.
             if (GetComponent<BoxCollider2D>())
             {
@@ -49,8 +50,6 @@ public class OpenSomethingScript : MonoBehaviour
                 puffORhatch.GetComponentInChildren<EdgeCollider2D>().enabled = false;
             }
             openingthehatch = true;
-
-            transform.SetParent(vanhempi);
             handcollide.StartGimmeABreak();
         }
     }
