@@ -17,6 +17,10 @@ public abstract class LevelTest : EngineTest
     protected RollBackPositions Arm => Player.GetComponent<RollBackPositions>();
     protected HandCollide Hand => Player.GetComponent<HandCollide>();
 
+    protected static GameObject Obj(string name, string tag = "Untagged", Transform parent = null, params Type[] types) => Make(name, tag, parent, null, types);
+    protected static bool Fired(GameObject go, string trigger) => go.GetComponent<Animator>().triggers.Contains(trigger);
+    protected static int Plays(GameObject go) => go.GetComponent<AudioSource>().plays;
+
     protected static GameObject[] Sounds(string name, int count, Transform parent = null) =>
         Enumerable.Range(0, count).Select(i => Make(name + i, "Untagged", parent, null, typeof(AudioSource))).ToArray();
 

@@ -7,9 +7,6 @@ using Xunit;
 
 public class LevelTests : LevelTest
 {
-    static GameObject Obj(string name, string tag = "Untagged", Transform parent = null, params Type[] types) => Make(name, tag, parent, null, types);
-    static bool Fired(GameObject go, string trigger) => go.GetComponent<Animator>().triggers.Contains(trigger);
-    static int Plays(GameObject go) => go.GetComponent<AudioSource>().plays;
     static string Active => SceneManager.GetActiveScene().name;
 
     /// <summary>The arm prefab's rigidbody and its palm: a child collider tagged ObjectHand.</summary>

@@ -6,12 +6,9 @@ using Xunit;
 
 public class PropTests : LevelTest
 {
-    static GameObject Obj(string name, string tag = "Untagged", Transform parent = null, params Type[] types) => Make(name, tag, parent, null, types);
     static GameObject Obj<T>(string name, Action<T> setup, string tag = "Untagged", params Type[] types) where T : Component =>
         Make(name, tag, null, g => setup(g.AddComponent<T>()), types);
     static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
-    static bool Fired(GameObject go, string trigger) => go.GetComponent<Animator>().triggers.Contains(trigger);
-    static int Plays(GameObject go) => go.GetComponent<AudioSource>().plays;
 
     /// <summary>The level is lost: the arm rewinds to its start and the level loads again.</summary>
     static void AssertLost()
