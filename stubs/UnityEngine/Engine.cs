@@ -130,7 +130,6 @@ namespace UnityEngine
             if (type == typeof(AudioClip)) return new AudioClip { name = path };
             return null;
         }
-        public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
     }
 }

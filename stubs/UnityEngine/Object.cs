@@ -115,7 +115,6 @@ namespace UnityEngine
             return Host.Live().FirstOrDefault(g => g.name == name);
         }
         public static GameObject FindGameObjectWithTag(string tag) => Host.Live().FirstOrDefault(g => g.tag == tag);
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
         public static GameObject[] FindGameObjectsWithTag(string tag) => Host.Live().Where(g => g.tag == tag).ToArray();
     }
 
@@ -151,7 +150,6 @@ namespace UnityEngine
                 if (awoken && go.activeInHierarchy) Host.Send(this, value ? "OnEnable" : "OnDisable");
             }
         }
-        public bool isActiveAndEnabled => on && go && go.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -167,12 +165,6 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) => Host.routines.Where(r => r.owner == this && r.stack.Contains(routine)).ToList().ForEach(r => r.stopped = true);
         public void StopCoroutine(string methodName) => Host.routines.Where(r => r.owner == this && r.method == methodName).ToList().ForEach(r => r.stopped = true);
         public void StopAllCoroutines() => Host.routines.Where(r => r.owner == this).ToList().ForEach(r => r.stopped = true);
-        public void Invoke(string methodName, float time) => StartCoroutine(Later(methodName, time));
-        IEnumerator Later(string methodName, float time)
-        {
-            yield return new WaitForSeconds(time);
-            Host.Method(GetType(), methodName).Invoke(this, null);
-        }
         public static void print(object message) => Debug.Log(message);
     }
 

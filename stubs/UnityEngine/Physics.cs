@@ -12,9 +12,7 @@ namespace UnityEngine
         public float angularVelocity, mass = 1f, gravityScale = 1f, drag, angularDrag;
         public RigidbodyType2D bodyType;
         public RigidbodyConstraints2D constraints;
-        public bool simulated = true;
         public bool isKinematic { get => bodyType == RigidbodyType2D.Kinematic; set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-        public Vector2 position { get => transform.position; set => transform.position = value; }
         /// <summary>A force acts for one fixed step; an impulse at once.</summary>
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
         {
@@ -38,7 +36,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
         /// <summary>True between the host's Enter and Exit contacts of the two objects.</summary>
         public bool IsTouching(Collider2D other) => other && Host.touching.Contains((gameObject, other.gameObject));
     }
@@ -46,7 +43,6 @@ namespace UnityEngine
     public class CircleCollider2D : Collider2D { public float radius = 0.5f; }
     public class PolygonCollider2D : Collider2D { }
     public class EdgeCollider2D : Collider2D { public Vector2[] points = new Vector2[0]; }
-    public class Collider : Component { }
 
     public class Collision2D
     {
@@ -58,7 +54,6 @@ namespace UnityEngine
             rigidbody = other.GetComponent<Rigidbody2D>();
         }
         public GameObject gameObject { get; }
-        public Transform transform => gameObject.transform;
         public Collider2D collider { get; }
         public Collider2D otherCollider { get; }
         public Rigidbody2D rigidbody { get; }

@@ -22,25 +22,19 @@ namespace UnityEngine
     {
         public Material material;
         public int sortingOrder;
-        public string sortingLayerName = "Default";
     }
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
     }
     public class MeshRenderer : Renderer { }
-    public class LineRenderer : Renderer { }
-    public class TrailRenderer : Renderer { public float time; }
 
     public class Camera : Behaviour
     {
         public static Camera main => GameObject.FindGameObjectWithTag("MainCamera")?.GetComponent<Camera>();
         /// <summary>The viewport, in parts of the screen.</summary>
         public Rect rect = new Rect(0, 0, 1, 1);
-        public float orthographicSize = 5f;
-        public Color backgroundColor;
     }
 
     public class Animator : Behaviour
@@ -48,15 +42,12 @@ namespace UnityEngine
         /// <summary>Triggers set and not yet consumed by a state (the host's record of what was fired).</summary>
         public readonly HashSet<string> triggers = new HashSet<string>();
         public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public float speed = 1f;
         public void SetTrigger(string name) => triggers.Add(name);
-        public void ResetTrigger(string name) => triggers.Remove(name);
         public void SetBool(string name, bool value) => parameters[name] = value;
         public void SetInteger(string name, int value) => parameters[name] = value;
         public void SetFloat(string name, float value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && (bool)v;
         public int GetInteger(string name) => parameters.TryGetValue(name, out var v) ? (int)v : 0;
-        public float GetFloat(string name) => parameters.TryGetValue(name, out var v) ? (float)v : 0f;
     }
 
     public class AudioClip : Object
@@ -67,7 +58,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float pitch = 1f;
         float level = 1f;
         /// <summary>Kept between 0 and 1, as Unity clamps it.</summary>
         public float volume { get => level; set => level = Mathf.Clamp01(value); }
@@ -93,7 +83,6 @@ namespace UnityEngine
             if (shot) playingUntil = System.Math.Max(playingUntil, Host.clock + shot.length);
         }
         public void Stop() => playingUntil = -1;
-        public void Pause() => playingUntil = -1;
     }
 
     public class Canvas : Behaviour

@@ -20,7 +20,6 @@ namespace UnityEngine.SceneManagement
         static string[] Order => order ??= File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "scenes.txt"))
             .Select(l => l.Trim()).Where(l => l.Length > 0).ToArray();
         internal static int BuildIndex(string name) => Array.IndexOf(Order, name);
-        public static int sceneCountInBuildSettings => Order.Length;
         public static Scene GetActiveScene() => active;
         public static void LoadScene(string sceneName) => Host.pendingScene = sceneName;
         public static void LoadScene(int sceneBuildIndex) => Host.pendingScene = Order[sceneBuildIndex];

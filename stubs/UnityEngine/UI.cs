@@ -9,7 +9,6 @@ namespace UnityEngine.Events
     {
         readonly List<Action> listeners = new List<Action>();
         public void AddListener(Action call) => listeners.Add(call);
-        public void RemoveAllListeners() => listeners.Clear();
         public void Invoke() => listeners.ForEach(l => l());
     }
     public class UnityEvent<T>
@@ -27,24 +26,20 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        public Material material;
     }
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1f;
     }
     public class RawImage : Graphic { public Texture texture; }
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Selectable : Behaviour
     {
         public bool interactable = true;
-        public void Select() => EventSystems.EventSystem.current?.SetSelectedGameObject(gameObject);
     }
     public class Button : Selectable
     {
