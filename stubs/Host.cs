@@ -138,14 +138,15 @@ namespace UnityEngine
         internal static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy).ToList();
         static IEnumerable<MonoBehaviour> Behaviours() => Live().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
 
+        static bool Running(Behaviour b) => b.enabled && !b.destroyed && b.gameObject.activeInHierarchy;
         static void Broadcast(string message)
         {
-            foreach (var b in Behaviours()) if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Send(b, message);
+            foreach (var b in Behaviours()) if (Running(b)) Send(b, message);
         }
         static void StartPending()
         {
             foreach (var b in Behaviours())
-                if (!b.started && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy)
+                if (!b.started && Running(b))
                 {
                     b.started = true;
                     Send(b, "Start");
@@ -208,7 +209,8 @@ namespace UnityEngine
             }
             foreach (var child in t.children.ToList()) Walk(child, now, false);
         }
-        static void Stop(Component c) => routines.Where(r => r.owner == c).ToList().ForEach(r => r.stopped = true);
+        internal static void Stop(Component c, Func<Coroutine, bool> which = null) =>
+            routines.Where(r => r.owner == c && (which == null || which(r))).ToList().ForEach(r => r.stopped = true);
 
         internal static void Destroy(Object o, float t)
         {
