@@ -143,14 +143,19 @@ namespace UnityEngine
         {
             foreach (var b in Behaviours()) if (Running(b)) Send(b, message);
         }
+        // Until none is left: a behaviour made during a Start (the arm that SpawnPlayer makes) starts before its first update.
         static void StartPending()
         {
-            foreach (var b in Behaviours())
-                if (!b.started && Running(b))
-                {
-                    b.started = true;
-                    Send(b, "Start");
-                }
+            for (bool more = true; more;)
+            {
+                more = false;
+                foreach (var b in Behaviours())
+                    if (!b.started && Running(b))
+                    {
+                        b.started = more = true;
+                        Send(b, "Start");
+                    }
+            }
         }
 
         internal static MethodInfo Method(Type type, string name)
