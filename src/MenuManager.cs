@@ -36,7 +36,7 @@ public class MenuManager : MonoBehaviour
         if (!menumusic.transform.GetChild(0).gameObject.activeSelf)
         {
             menumusic.transform.GetChild(0).gameObject.SetActive(true);
-            menumusic.GetComponentInChildren<AudioSource>().volume = menumusic.GetComponentInChildren<AudioSource>().volume / 0.015625f;
+            menumusic.GetComponentInChildren<AudioSource>().volume = menumusic.GetComponentInChildren<AudioSource>().volume / 0.0625f;
         }
 
         if (PlayerPrefs.HasKey("levelselect") && PlayerPrefs.GetInt("levelselect") >= 19)

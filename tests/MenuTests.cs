@@ -37,7 +37,7 @@ public class MenuTests : EngineTest
         if (!GameObject.Find("MenuMusic"))
         {
             var music = Make("MenuMusic", "Untagged", null, null, typeof(DontDestroy));
-            Make("Musa", "Untagged", music.transform, g => g.GetComponent<AudioSource>().volume = 1 / 16f, typeof(AudioSource)).SetActive(false);
+            Make("Musa", "Untagged", music.transform, g => g.GetComponent<AudioSource>().volume = 0.2f / 16, typeof(AudioSource)).SetActive(false);
             Make("KeybindingManager", "Untagged", null, null, typeof(KeyBindingManager), typeof(DontDestroy));
             Make("SteamManager", "Untagged", null, null, typeof(SteamManager), typeof(DontDestroy));
         }
@@ -148,7 +148,7 @@ public class MenuTests : EngineTest
         Assert.False(Cursor.visible);
         var music = GameObject.Find("MenuMusic/Musa");
         Assert.NotNull(music);
-        Assert.Equal(1f, music.GetComponent<AudioSource>().volume);
+        Assert.Equal(0.2f, music.GetComponent<AudioSource>().volume, 4);
         Assert.Equal(new[] { "Fasterthanwind", "Crocodilerock" }, SteamManager.achievements);
         Assert.Equal(1, PlayerPrefs.GetInt("startanimation"));
         Assert.Equal(1, Plays(menu.pageSounds));
