@@ -10,7 +10,8 @@ public class DraggableObjects : MonoBehaviour
             HandCollide handcollide = other.GetComponent<HandCollide>();
             if (!handcollide.rollbackpositions.rollingback && !handcollide.rollbackpositions.deathrollingback)
             {
-                if (gameObject.tag == "Pullo")
+                // A level is won once: StartVictoryRollBack stops the arm.
+                if (gameObject.tag == "Pullo" && handcollide.rollbackpositions.movement.movementon)
                 {
                     handcollide.StartVictoryRollBack();
                 }
@@ -19,6 +20,20 @@ public class DraggableObjects : MonoBehaviour
                     handcollide.touchMe = true;
                     handcollide.GrabThisObject = gameObject;
                 }
+            }
+        }
+    }
+
+    // The hand passed by without grabbing.
+    void OnTriggerExit2D(Collider2D other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            HandCollide handcollide = other.GetComponent<HandCollide>();
+            if (handcollide.GrabThisObject == gameObject && !handcollide.rollbackpositions.rollingback && !handcollide.rollbackpositions.deathrollingback)
+            {
+                handcollide.touchMe = false;
+                handcollide.GrabThisObject = null;
             }
         }
     }

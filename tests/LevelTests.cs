@@ -257,6 +257,10 @@ public class LevelTests : LevelTest
         Host.Trigger(block, Player);
         Assert.True(Hand.touchMe);
         Assert.Same(block, Hand.GrabThisObject);
+        Host.Trigger(block, Player, "Exit");
+        Assert.False(Hand.touchMe);
+        Assert.Null(Hand.GrabThisObject);
+        Host.Trigger(block, Player);
 
         Host.Hold(Up);
         Host.Seconds(0.3f);
@@ -754,6 +758,8 @@ public class LevelTests : LevelTest
         Assert.True(GameObject.Find("ukulele").GetComponent<SpriteRenderer>().enabled);
         Assert.Equal("Pullo", bottle.tag);
         Assert.False(Arm.movement.movementon);
+        Host.Trigger(bottle, Player);
+        Assert.Equal(Arm.venypituusfloat / 100, PlayerPrefs.GetFloat("venypituus"));
         Assert.Equal(new[] { "Birdcatcher" }, SteamManager.achievements);
 
         Until(() => Fired(GameObject.Find("Clear"), "getu"));
