@@ -8,10 +8,12 @@ public class OpenSomethingScript : MonoBehaviour
     public bool openingthehatch;
     public int fridge1hatch2null3;
     Transform vanhempi;
+    int paikka;
 
     void Start()
     {
         vanhempi = transform.parent;
+        paikka = transform.GetSiblingIndex();
     }
 
     void Update()
@@ -20,7 +22,15 @@ public class OpenSomethingScript : MonoBehaviour
         HandCollide handcollide = GetComponentInParent<HandCollide>();
         if (handcollide)
         {
+            // Back where it was: HurtsTrail reads it as the hatch's first child.
             transform.SetParent(vanhempi);
+            transform.SetSiblingIndex(paikka);
+            // Wedged shut (OVISTOP): the hatch stays as it is and the arm lets go.
+            if (fridge1hatch2null3 == 55)
+            {
+                handcollide.StartGimmeABreak();
+                return;
+            }
             // The reverse of what GimmeABreak turns back on.
             if (GetComponent<BoxCollider2D>())
             {

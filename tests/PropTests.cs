@@ -256,10 +256,15 @@ public class PropTests : LevelTest
     [Fact]
     public void P7_WedgeDoorBarrel_WedgeInPlaceStopsHatchAndLocksDoorStopperFreezesBarrelAndCart()
     {
+        Level("Work1");
+        Go();
+        Host.Seconds(1f);
         var wedge = Obj("Kiila", "Untagged", null, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Kiilaskripti));
         var catcher = Obj("Catch", "Untagged", null, typeof(BoxCollider2D), typeof(BlokkaaLuukku));
         var hatch = Obj("HatchSmall", "Untagged", null, typeof(Rigidbody2D), typeof(BoxCollider2D));
-        var doorLock = Obj("DoorLock", "Untagged", null, typeof(OpenSomethingScript));
+        var door = Obj("Door", "Untagged", null, typeof(BoxCollider2D));
+        var doorLock = Make("DoorLock", "CollusionObject", door.transform, g => g.GetComponent<OpenSomethingScript>().puffORhatch = door,
+            typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(DraggableObjects), typeof(OpenSomethingScript));
         var doorStop = Obj<OVISTOP>("DoorStop", o => o.ovilukko = doorLock, "Untagged", typeof(BoxCollider2D));
         var hatchBody = hatch.GetComponent<Rigidbody2D>();
         hatchBody.velocity = new Vector2(0, -3);
@@ -271,6 +276,16 @@ public class PropTests : LevelTest
         Host.Trigger(catcher, wedge, "Stay");
         Host.Trigger(doorStop, wedge, "Stay");
         Assert.Equal(55, doorLock.GetComponent<OpenSomethingScript>().fridge1hatch2null3);
+        Host.Trigger(doorLock, Player);
+        Host.Hold(Up);
+        Host.Frame(3);
+        Host.Hold(Up, false);
+        Assert.False(doorLock.GetComponent<OpenSomethingScript>().openingthehatch);
+        Assert.True(door.GetComponent<BoxCollider2D>().enabled);
+        Assert.Same(door.transform, doorLock.transform.parent);
+        Host.Seconds(2f);
+        Assert.Null(Hand.GrabThisObject);
+        Assert.False(Arm.rollingback);
         Host.Collide(wedge, hatch);
         Assert.True(hatchBody.isKinematic && hatchBody.velocity == Vector2.zero);
         Assert.Equal(RigidbodyConstraints2D.FreezeAll, hatchBody.constraints);
@@ -645,6 +660,7 @@ public class PropTests : LevelTest
             hatch.GetComponent<Rigidbody2D>().isKinematic = true;
             Make("Handle", "CollusionObject", hatch.transform, g => g.GetComponent<OpenSomethingScript>().puffORhatch = hatch,
                 typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(Outline), typeof(DraggableObjects), typeof(OpenSomethingScript));
+            Obj("Hinge", "Untagged", hatch.transform);
         });
         Go();
         var hatch = GameObject.Find("Hatch");
@@ -656,7 +672,7 @@ public class PropTests : LevelTest
         Host.Frame(3);
         Host.Hold(Up, false);
         Assert.True(handle.GetComponent<OpenSomethingScript>().openingthehatch);
-        Assert.Equal(hatch.transform, handle.transform.parent);
+        Assert.Same(handle.transform, hatch.transform.GetChild(0));
         Host.Seconds(2f);
         Assert.False(Arm.rollingback);
 
