@@ -8,6 +8,25 @@ public class OrderNumberSkripti : MonoBehaviour
     public int pariorderi3;
     public int monestikoMax;
 
+    // A numbered pickup taken (CollectScript) moves the help on, or ends it when taken out of order.
+    void Update()
+    {
+        CollectScript pickup = GetComponentInChildren<CollectScript>();
+        if (PointsScript.instance.HelpIsOn && pickup && pickup.collectedForNumbers)
+        {
+            pickup.collectedForNumbers = false;
+            if (gameObject == PointsScript.instance.nextKerattava)
+            {
+                GetComponent<OrderNumSohittu>().sohimiskerrat++;
+                PointsScript.instance.LaskeUudet();
+            }
+            else if (pariorderi > PointsScript.instance.nextLaskuri)
+            {
+                Lopeta();
+            }
+        }
+    }
+
     // Out of order: the numbered help ends.
     public void Lopeta()
     {

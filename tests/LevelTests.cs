@@ -519,7 +519,7 @@ public class LevelTests : LevelTest
     }
 
     [Fact]
-    public void L12_NumberedHelp_ToggledOnNumbersThenPointerFollowsTheOrderWrongBallEndsIt()
+    public void L12_NumberedHelp_ToggledOnNumbersThenPointerFollowsBallsAndPickupsInOrderWrongOneEndsIt()
     {
         PlayerPrefs.SetInt("StrategiaApu", -1);
         Level("Baby1", 0, () =>
@@ -530,7 +530,7 @@ public class LevelTests : LevelTest
             var pointer = Host.Asset("Prefabs/osoitin", new GameObject("osoitin") { tag = "tahtain" });
             pointer.AddComponent<SpriteRenderer>();
             pointer.AddComponent<KeepUp>();
-            Points.numeroitavat = Enumerable.Range(1, 3).Select(i => Make("Ball" + i, "Ballero", null, g => g.transform.position = new Vector3(i, 4, 0),
+            Points.numeroitavat = Enumerable.Range(1, 4).Select(i => i % 2 == 0 ? Collectible("Coin" + i, new Vector3(i, 4, 0)) : Make("Ball" + i, "Ballero", null, g => g.transform.position = new Vector3(i, 4, 0),
                 typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Rigidbody2D), typeof(AudioSource), typeof(BalleroScript))).ToArray();
         });
         Go();
@@ -546,8 +546,8 @@ public class LevelTests : LevelTest
         Host.Seconds(2f);
         var balls = Points.numeroitavat;
         var numbers = GameObject.FindGameObjectsWithTag("Apunumero");
-        Assert.Equal(3, numbers.Length);
-        for (int i = 0; i < 3; i++)
+        Assert.Equal(4, numbers.Length);
+        for (int i = 0; i < 4; i++)
         {
             var n = balls[i].transform.Find("tekstixyz");
             Assert.Equal("Sprites/HelpNumbers/" + (i + 1), n.GetComponent<SpriteRenderer>().sprite.name);
@@ -568,9 +568,13 @@ public class LevelTests : LevelTest
         Assert.True(Fired(Player, "PushBall"));
         Host.Frame();
         Assert.Same(balls[1], Points.nextKerattava);
-        Assert.Same(balls[1].transform, GameObject.FindGameObjectsWithTag("tahtain").Single().transform.parent);
+        Assert.Same(balls[1].transform.GetChild(0), GameObject.FindGameObjectsWithTag("tahtain").Single().transform.parent);
+        Host.Trigger(balls[1], Palm);
+        Host.Frame();
+        Assert.Equal(1, balls[1].GetComponent<OrderNumSohittu>().sohimiskerrat);
+        Assert.Same(balls[2], Points.nextKerattava);
         Host.Seconds(0.5f);
-        Host.Trigger(balls[2], Palm);
+        Host.Trigger(balls[3], Palm);
         Host.Frame();
         Assert.Null(Points.nextKerattava);
         Assert.Empty(GameObject.FindGameObjectsWithTag("tahtain"));
