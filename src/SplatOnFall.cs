@@ -8,7 +8,8 @@ public class SplatOnFall : MonoBehaviour
 
     void OnCollisionEnter2D(Collision2D collision)
     {
-        if (splat)
+        // Only a fall that makes drops uses the splat up (the elf rests on its shelf before it is pushed).
+        if (splat && NumberOfDrops > 0)
         {
             splat = false;
             for (int i = 0; i < NumberOfDrops; i++)

@@ -450,13 +450,17 @@ public class PropTests : LevelTest
         Assert.Equal(new[] { -0.6f, -1.2f, -1.8f }, blocks.Select(b => (float)Math.Round(b.transform.position.x, 2)));
         Assert.Equal("vipuused", lever.name);
 
-        var elf = Obj("Elf", "Untagged", null, typeof(Rigidbody2D), typeof(SplatOnFall), typeof(TonttuScripti));
+        var elfDrop = Host.Asset("Prefabs/ElfDrop", new GameObject("ElfDrop"));
+        var elf = Obj<SplatOnFall>("Elf", s => { s.splat = true; s.pisara = elfDrop; }, "Untagged", typeof(Rigidbody2D), typeof(TonttuScripti));
         var glow = Obj("Glow", "Untagged", elf.transform, typeof(SpriteRenderer), typeof(GlowSpinner));
+        Host.Collide(elf, floor);
         elf.GetComponent<TonttuScripti>().HardToBeTonttu();
         Assert.False(glow.GetComponent<SpriteRenderer>().enabled);
         Host.Seconds(0.25f);
         Assert.Equal(50f, elf.GetComponent<Rigidbody2D>().velocity.x);
         Assert.Equal(1, elf.GetComponent<SplatOnFall>().NumberOfDrops);
+        Host.Collide(elf, floor);
+        Assert.NotNull(GameObject.Find("ElfDrop(Clone)"));
 
         var drop = Host.Asset("Prefabs/Drop", new GameObject("Drop"));
         var tomato = Obj<SplatOnFall>("tomat (1)", t => { t.pisara = drop; t.NumberOfDrops = 2; }, "Untagged", typeof(CircleCollider2D));
