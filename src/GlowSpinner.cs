@@ -3,6 +3,11 @@ using UnityEngine;
 
 public class GlowSpinner : MonoBehaviour
 {
+    void Update()
+    {
+        transform.Rotate(0, 0, 1f);
+    }
+
     public void KillGlow()
     {
         GetComponent<SpriteRenderer>().enabled = false;
