@@ -129,6 +129,15 @@ public abstract class LevelTest : EngineTest
         Host.Frame();
     }
 
+    /// <summary>The hand takes the handle and pulls it into the arm for a few frames.</summary>
+    protected void Pull(GameObject handle)
+    {
+        Host.Trigger(handle, Player);
+        Host.Hold(Up);
+        Host.Frame(3);
+        Host.Hold(Up, false);
+    }
+
     /// <summary>Through the intro: waits for the ready prompt, presses up and waits until the arm moves.</summary>
     protected void Go()
     {

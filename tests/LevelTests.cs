@@ -324,10 +324,7 @@ public class LevelTests : LevelTest
         Host.Seconds(1f);
         var handle = GameObject.Find("Kahva");
         var lid = GameObject.Find("HatchLid").GetComponent<BoxCollider2D>();
-        Host.Trigger(handle, Player);
-        Host.Hold(Up);
-        Host.Frame(3);
-        Host.Hold(Up, false);
+        Pull(handle);
         Assert.True(handle.GetComponent<OpenSomethingScript>().openingthehatch);
         Assert.False(lid.enabled);
         Assert.Null(handle.transform.parent);

@@ -276,10 +276,7 @@ public class PropTests : LevelTest
         Host.Trigger(catcher, wedge, "Stay");
         Host.Trigger(doorStop, wedge, "Stay");
         Assert.Equal(55, doorLock.GetComponent<OpenSomethingScript>().fridge1hatch2null3);
-        Host.Trigger(doorLock, Player);
-        Host.Hold(Up);
-        Host.Frame(3);
-        Host.Hold(Up, false);
+        Pull(doorLock);
         Assert.False(doorLock.GetComponent<OpenSomethingScript>().openingthehatch);
         Assert.True(door.GetComponent<BoxCollider2D>().enabled);
         Assert.Same(door.transform, doorLock.transform.parent);
@@ -671,10 +668,7 @@ public class PropTests : LevelTest
         var handle = GameObject.Find("Handle");
         Vector3 closedAt = hatch.transform.position;
         Host.Seconds(1f);
-        Host.Trigger(handle, Player);
-        Host.Hold(Up);
-        Host.Frame(3);
-        Host.Hold(Up, false);
+        Pull(handle);
         Assert.True(handle.GetComponent<OpenSomethingScript>().openingthehatch);
         Assert.Same(handle.transform, hatch.transform.GetChild(0));
         Host.Seconds(2f);
