@@ -26,7 +26,7 @@ public class BreakThisWithBallTouch : MonoBehaviour {
             breakingbad = false;
             if (ThisBurnsToo != null && ThisBurnsToo.GetComponent<BreakThisWithBallTouch>().canStart)
             {
-                StartCoroutine(ThisBurnsToo.GetComponent<BreakThisWithBallTouch>().breaksoon());
+                ThisBurnsToo.GetComponent<BreakThisWithBallTouch>().StartCoroutine(ThisBurnsToo.GetComponent<BreakThisWithBallTouch>().breaksoon());
                 ThisBurnsToo.GetComponent<BreakThisWithBallTouch>().canStart = false;
             }
             if (canStart)

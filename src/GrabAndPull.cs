@@ -11,8 +11,11 @@ public class GrabAndPull : MonoBehaviour
         vanhempi = grabbed.transform.parent;
         grabbed.transform.SetParent(transform);
         rb = grabbed.GetComponent<Rigidbody2D>();
-        rb.velocity = Vector2.zero;
-        rb.isKinematic = true;
+        if (rb)
+        {
+            rb.velocity = Vector2.zero;
+            rb.isKinematic = true;
+        }
         rollback.rendererpoint.GetComponent<SpriteRenderer>().enabled = false;
         rollback.rendererpointGrab.GetComponent<SpriteRenderer>().enabled = true;
         rollback.handcollide.animaattori.SetInteger("Grab", 1);

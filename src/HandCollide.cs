@@ -405,7 +405,7 @@ public class HandCollide : MonoBehaviour
 				GrabThisObject.GetComponent<Rigidbody2D> ().isKinematic = false;
 			}
 
-			if (GrabThisObject != null) {
+			if (GrabThisObject && GrabThisObject.GetComponent<Rigidbody2D> ()) {
 				GrabThisObject.GetComponent<Rigidbody2D> ().constraints = RigidbodyConstraints2D.None;
 			}
 
@@ -429,7 +429,7 @@ public class HandCollide : MonoBehaviour
 			int kerrat = rollbackpositions.trailrender.centerPositions.Count;
 
 
-			while (rollbackpositions.trailrender.centerPositions.Count > kerrat - 30) {
+			while (rollbackpositions.trailrender.centerPositions.Count > kerrat - 30 && rollbackpositions.rotationstack.Count > 0) {
 
 				PopStack ();
 

@@ -29,9 +29,9 @@ public class KytkinNappiJutskaPutska : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D coll)
     {
-        StopCoroutine(UpAndDown());
         if(coll==aktivaattori)
         {
+            StopAllCoroutines();
             StartCoroutine(UpAndDown());
         }
     }

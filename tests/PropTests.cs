@@ -258,7 +258,6 @@ public class PropTests : LevelTest
     {
         Level("Work1");
         Go();
-        Host.Seconds(1f);
         var wedge = Obj("Kiila", "Untagged", null, typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Kiilaskripti));
         var catcher = Obj("Catch", "Untagged", null, typeof(BoxCollider2D), typeof(BlokkaaLuukku));
         var hatch = Obj("HatchSmall", "Untagged", null, typeof(Rigidbody2D), typeof(BoxCollider2D));
@@ -352,14 +351,16 @@ public class PropTests : LevelTest
             foreach (var f in b.flames) f.SetActive(false);
             b.ThisBurnsToo = other;
         }, "Untagged", typeof(SpriteRenderer), typeof(AudioSource), typeof(BoxCollider2D));
-        var crate2 = Burnable("Crate2", null);
+        var crate3 = Burnable("Crate3", null);
+        var crate2 = Burnable("Crate2", crate3);
         var crate = Burnable("Crate", crate2);
         Host.Trigger(crate, ball);
         Host.Seconds(1f);
         Assert.True(crate.GetComponent<SpriteRenderer>().color.a < 1f && crate2.GetComponent<SpriteRenderer>().color.a < 1f);
         Assert.Equal(1, Plays(crate2));
-        Host.Seconds(1.5f);
-        Assert.False(crate || crate2);
+        Host.Trigger(crate2, ball);
+        Host.Seconds(2f);
+        Assert.False(crate || crate2 || crate3);
         Assert.Empty(Host.Errors);
     }
 
@@ -642,10 +643,16 @@ public class PropTests : LevelTest
         Assert.True(crane.transform.position.y > 0.5f && winch.transform.position.y < 0);
         Assert.Equal(1, Plays(button));
         Host.Trigger(button, weight, "Exit");
+        Host.Seconds(0.2f);
+        Host.Trigger(button, weight);
+        float lowered = crane.transform.position.y;
+        Host.Seconds(0.3f);
+        Assert.True(crane.transform.position.y > lowered);
+        Host.Trigger(button, weight, "Exit");
         Host.Seconds(0.6f);
         Assert.Equal(0f, crane.transform.position.y, 3);
         Assert.Equal(0f, winch.transform.position.y, 3);
-        Assert.Equal(1, Plays(winch));
+        Assert.Equal(2, Plays(winch));
         Assert.Equal(1, Plays(crane));
         Assert.Empty(Host.Errors);
     }
@@ -660,7 +667,7 @@ public class PropTests : LevelTest
             hatch.GetComponent<HingeJoint2D>().motor = new JointMotor2D { motorSpeed = 100, maxMotorTorque = 1000 };
             hatch.GetComponent<Rigidbody2D>().isKinematic = true;
             Make("Handle", "CollusionObject", hatch.transform, g => g.GetComponent<OpenSomethingScript>().puffORhatch = hatch,
-                typeof(BoxCollider2D), typeof(Rigidbody2D), typeof(Outline), typeof(DraggableObjects), typeof(OpenSomethingScript));
+                typeof(BoxCollider2D), typeof(Outline), typeof(DraggableObjects), typeof(OpenSomethingScript));
             Obj("Hinge", "Untagged", hatch.transform);
         });
         Go();
@@ -769,7 +776,7 @@ public class PropTests : LevelTest
         Assert.Equal(80f, raksa.transform.position.x);
         GameObject.Find("Magpie").transform.position = new Vector3(82, 0, 0);
         Host.Seconds(0.5f);
-        Assert.True(raksa.transform.position.x < 80f);
+        Assert.InRange(raksa.transform.position.x, 79.9f, 79.95f);
 
         GameObject.Find("Wheel").transform.Rotate(0, 0, 90);
         Host.Frame(10);
