@@ -125,6 +125,7 @@ public class HarakanLiikuttaja : MonoBehaviour
                 else if(GameObject.FindGameObjectWithTag("Player").GetComponent<HandCollide>().nameofscene == "OldBoss")
                 {
                     moveToThis = karkupaikka;
+                    singles = true;
                     harakka1.GetComponent<Animator>().SetTrigger("PUFF");
                     GameObject.Find("ENDER").GetComponent<ENDSCRIPTI>().endthis();
                     kuinkausein = 999;

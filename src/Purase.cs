@@ -26,6 +26,7 @@ public class Purase : MonoBehaviour {
 
 
 	IEnumerator VETTA (){
+		Vector3 alku = krokotiilikrokotiili.transform.position;
 		krokotiilikrokotiili.SetActive (true);
 		krokotiilikrokotiili.transform.position = new Vector2(krokotiilikrokotiili.transform.position.x, krokotiilikrokotiili.transform.position.y + 0.05f);
 		yield return new WaitForSeconds (0.05f);
@@ -69,6 +70,9 @@ public class Purase : MonoBehaviour {
 		krokotiilikrokotiili.transform.position = new Vector2(krokotiilikrokotiili.transform.position.x, krokotiilikrokotiili.transform.position.y - 0.05f);
 		yield return new WaitForSeconds (0.05f);
 		krokotiilikrokotiili.transform.position = new Vector2(krokotiilikrokotiili.transform.position.x, krokotiilikrokotiili.transform.position.y - 0.05f);
+		krokotiilikrokotiili.transform.position = alku;
+		krokotiilikrokotiili.GetComponent<SpriteRenderer> ().color = new Color(1f,1f,1f,1f);
+		krokotiilikrokotiili.transform.GetChild (0).GetComponent<SpriteRenderer> ().color = new Color(1f,1f,1f,1f);
 		krokotiilikrokotiili.SetActive (false);
 	}
 

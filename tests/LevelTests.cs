@@ -737,6 +737,10 @@ public class LevelTests : LevelTest
             BottleAndClear("Untagged");
             var croc = Obj("Croco", "Untagged", null, typeof(Animator));
             Make("Jaws", "Untagged", null, g => g.GetComponent<Purase>().krokotiilikrokotiili = croc, typeof(BoxCollider2D), typeof(AudioSource), typeof(Purase));
+            var splash = Obj("Splash", "Untagged", null, typeof(SpriteRenderer));
+            Obj("Drops", "Untagged", splash.transform, typeof(SpriteRenderer));
+            splash.SetActive(false);
+            Make("Ves", "Untagged", null, g => g.GetComponent<Purase>().krokotiilikrokotiili = splash, typeof(BoxCollider2D), typeof(AudioSource), typeof(Purase));
         });
         Go();
         var magpie = GameObject.Find("Harakanliikutin");
@@ -750,6 +754,14 @@ public class LevelTests : LevelTest
         Host.Trigger(GameObject.Find("Jaws"), GameObject.Find("pullo2"));
         Assert.True(Fired(GameObject.Find("Croco"), "BITE"));
         Assert.Equal(1, Plays(GameObject.Find("Jaws")));
+        var water = GameObject.Find("Ves");
+        var splash = water.GetComponent<Purase>().krokotiilikrokotiili;
+        Vector3 surface = splash.transform.position;
+        Host.Trigger(water, GameObject.Find("pullo2"));
+        Host.Seconds(1.2f);
+        Assert.False(splash.activeSelf);
+        Assert.Equal(surface, splash.transform.position);
+        Assert.Equal(1f, splash.GetComponent<SpriteRenderer>().color.a);
 
         var bottle = GameObject.Find("pullo2");
         Host.Trigger(Player, magpie);
@@ -781,7 +793,7 @@ public class LevelTests : LevelTest
     {
         Level("OldBoss", 0, () =>
         {
-            Magpie(0.5f, new Vector3(10000, 5, 0), new Vector3(2, 5, 0));
+            Magpie(0.5f, new Vector3(4, 5, 0), new Vector3(2, 5, 0));
             var strip = Obj("Strip", "Untagged", null, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
             strip.color = new Color(1, 1, 1, 0);
             Make("ENDER", "Untagged", null, g => g.GetComponent<ENDSCRIPTI>().STRAIP = strip, typeof(AudioSource), typeof(ENDSCRIPTI));
