@@ -41,7 +41,7 @@ public class SoundScript : MonoBehaviour
             {
                 if (!instance.gamemusic.isPlaying)
                 {
-                    MusicOn();
+                    instance.MusicOn();
                 }
                 else { instance.MusicFadeBack(); }
                 GameObject[] ambienttaltiot = GameObject.FindGameObjectsWithTag("Ambient");

@@ -226,9 +226,14 @@ public class MenuTests : EngineTest
         Assert.Equal(new[] { "7.25 m", "1", "", "", "3.50 m", "0" }, labels.Select(l => l.text));
         Assert.Empty(SteamManager.achievements);
 
-        PlayerPrefs.SetInt("Baby1deaths", 0);
-        PlayerPrefs.SetInt("Baby2deaths", 0);
+        PlayerPrefs.DeleteAll(); // a fresh save: no level cleared yet
         Make("Pituus3", "Untagged", null, null, typeof(Text), typeof(ButtonScoreTexts));
+        Host.Frame();
+        Assert.Empty(SteamManager.achievements);
+
+        foreach (var level in System.IO.File.ReadAllLines(System.IO.Path.Combine(AppContext.BaseDirectory, "scenes.txt")).SkipWhile(s => s != "Baby1"))
+            PlayerPrefs.SetInt(level + "deaths", 0);
+        Make("Pituus4", "Untagged", null, null, typeof(Text), typeof(ButtonScoreTexts));
         Host.Frame();
         Assert.Equal(new[] { "Untouchable" }, SteamManager.achievements);
     }
@@ -549,6 +554,9 @@ public class MenuTests : EngineTest
         Assert.Single(UnityEngine.Object.FindObjectsOfType<SoundScript>());
         Assert.True(kept.gamemusic.isPlaying);
         Assert.Equal(1f, kept.gamemusic.volume);
+        kept.MusicOff();
+        Enter("Baby2");
+        Assert.True(kept.gamemusic.isPlaying);
 
         Enter("Baby3");
         var next = SoundScript.instance;
