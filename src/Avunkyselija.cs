@@ -37,7 +37,7 @@ public class Avunkyselija : MonoBehaviour
 			b2 = gameObject.transform.GetChild(1).gameObject.GetComponent<Button>();
 		}
 		if(b3 == null){
-		b2 = gameObject.transform.GetChild(1).gameObject.GetComponent<Button>();
+		b3 = gameObject.transform.GetChild(2).gameObject.GetComponent<Button>();
 		}
 		// b3 always ends up as the third child's Button, whatever was assigned.
 		b3 = gameObject.transform.GetChild(2).gameObject.GetComponent<Button>();

@@ -80,7 +80,7 @@ public class MenuManager : MonoBehaviour
         Camera.main.GetComponentInChildren<Animator>().SetTrigger("PageChange");
         Cursor.lockState = CursorLockMode.Locked;
         yield return new WaitForSeconds(0.56f);
-        SceneManager.LoadScene("MainMenu"); SceneManager.LoadScene("MainMenu");
+        SceneManager.LoadScene("MainMenu");
     }
 
     public void OpenLevelSelectSevenTo()

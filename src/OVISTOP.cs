@@ -10,7 +10,7 @@ public class OVISTOP : MonoBehaviour {
 	}
 
 	void OnTriggerExit2D(Collider2D collision){
-		if (collision.gameObject.name == "Kiila") {
+		if (collision.gameObject.name == "Kiila" && ovilukko) {
 			ovilukko.GetComponent<OpenSomethingScript> ().fridge1hatch2null3 = 4;
 		}
 	}

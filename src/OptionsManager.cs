@@ -70,9 +70,8 @@ public class OptionsManager : MonoBehaviour
 
 	private void Update()
 	{
-		// Action2 uses IsPressed, so holding it starts a new coroutine every frame, while Escape
-		// fires only on the frame it goes down.
-		if(InputManager.ActiveDevice.GetControl(InputControlType.Action2).IsPressed || Input.GetKeyDown(KeyCode.Escape))
+		// Action2 and Escape fire only on the frame they go down.
+		if(InputManager.ActiveDevice.GetControl(InputControlType.Action2).WasPressed || Input.GetKeyDown(KeyCode.Escape))
 		{
 			// On MainMenu the back input does nothing.
 			if(SceneManager.GetActiveScene().name != "MainMenu")
