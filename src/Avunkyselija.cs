@@ -5,7 +5,6 @@
  * are ignored for 0.85 seconds while the audio is muted; after that each choice writes the
  * preferences, sets PointsScript flags and raises jatka.
  */
-using IEnumerator = System.Collections.IEnumerator;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,7 +3,6 @@
  * shared hit points to 1, starts the player's lose rollback and plays the first crash and fifth
  * pain sounds. Removing its own component afterwards makes this happen only once.
  */
-using IEnumerator = System.Collections.IEnumerator;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

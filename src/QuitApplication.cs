@@ -1,7 +1,6 @@
 /*
  * Quits the application 0.2 seconds after Quit is called, with the delay run in a coroutine.
  */
-using IEnumerator = System.Collections.IEnumerator;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

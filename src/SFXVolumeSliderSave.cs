@@ -2,7 +2,6 @@
  * Persists the effects volume slider: Start loads SFXVolume into it and OnDestroy saves its value
  * back.
  */
-using IEnumerator = System.Collections.IEnumerator;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
