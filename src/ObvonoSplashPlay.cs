@@ -29,7 +29,7 @@ public class ObvonoSplashPlay : MonoBehaviour {
 		}
 
 		//Movie part
-        GetComponent<RawImage>().texture = movie as MovieTexture;
+        GetComponent<RawImage>().texture = movie;
         audio1 = GetComponent<AudioSource>();
         audio1.clip = movie.audioClip;
         movie.Play();

@@ -337,7 +337,7 @@ public class RollBackPositions : MonoBehaviour
             }
             if (PlayerPrefs.GetInt("LASIT") == 1)
             {
-                arttu = Instantiate((GameObject)Resources.Load("Prefabs/ApuStripe", typeof(GameObject))) as GameObject;
+                arttu = Instantiate((GameObject)Resources.Load("Prefabs/ApuStripe", typeof(GameObject)));
                 arttu.GetComponent<AudioSource>().clip = Resources.Load("Sprites/HelpNumbers/Hmm", typeof(AudioClip)) as AudioClip;
                 arttu.GetComponent<AudioSource>().Play();
                 PlayerPrefs.SetInt("LASIT", 0);
@@ -353,7 +353,7 @@ public class RollBackPositions : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("HANSKAT") == 1)
         {
-            arttu = Instantiate((GameObject)Resources.Load("Prefabs/ApuStripe", typeof(GameObject))) as GameObject;
+            arttu = Instantiate((GameObject)Resources.Load("Prefabs/ApuStripe", typeof(GameObject)));
             arttu.GetComponent<AudioSource>().clip = Resources.Load("Sprites/HelpNumbers/powerup", typeof(AudioClip)) as AudioClip;
             arttu.GetComponent<AudioSource>().Play();
 
