@@ -525,10 +525,10 @@ public class RollBackPositions : MonoBehaviour
         Destroy(trailrender.trail.gameObject);
         Destroy(shadowRender.trail.gameObject);
         Destroy(GameObject.FindGameObjectWithTag("SaveMe"));
-        var array2 = GameObject.FindGameObjectsWithTag("SaveMe2");
-        for (int i = 0; i < array2.Length; i++)
+        var destroythese = GameObject.FindGameObjectsWithTag("SaveMe2");
+        for (int i = 0; i < destroythese.Length; i++)
         {
-            Destroy(array2[i]);
+            Destroy(destroythese[i]);
         }
     }
 
