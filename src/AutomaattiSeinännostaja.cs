@@ -166,10 +166,9 @@ public class AutomaattiSeinännostaja : MonoBehaviour
         {
             suuntaN1 = -1;
             nut1laskee = false;
-            // The return trip starts only from a full descent, and this literal 20 must match
-            // until. An exit mid-descent needs no new coroutine, because the running one follows
-            // the new -1 direction.
-            if (dothisN1 == 20)
+            // The return trip starts only from a full descent. An exit mid-descent needs no new
+            // coroutine, because the running one follows the new -1 direction.
+            if (dothisN1 == until)
             {
                 dothisN1 -= 1;
                 StartCoroutine(lasketataN1());
@@ -180,7 +179,7 @@ public class AutomaattiSeinännostaja : MonoBehaviour
         {
             suuntaN2 = -1;
             nut2laskee = false;
-            if (dothisN2 == 20)
+            if (dothisN2 == until)
             {
                 dothisN2 -= 1;
                 StartCoroutine(lasketataN2());
@@ -190,7 +189,7 @@ public class AutomaattiSeinännostaja : MonoBehaviour
         {
             suuntaB = -1;
             boltlaskee = false;
-            if (dothisB == 20)
+            if (dothisB == until)
             {
                 dothisB -= 1;
                 StartCoroutine(lasketataB());
