@@ -218,7 +218,7 @@ public class MenuManager : MonoBehaviour
 
     public void OpenLevelSelectOneTo()
     {
-        ///Ekakerta k√§sittely
+        ///Ekakerta käsittely
         if (!PlayerPrefs.HasKey("EkaKerta"))
         {
             //create it with 0 first time
