@@ -95,8 +95,6 @@ public class OptionsManager : MonoBehaviour
 
 	public void SetFullscreen(){
 		Resolution[] resolute = Screen.resolutions;
-		foreach (Resolution r in resolute) {
-		}
 		// After reversing, the entry applied below is the one that came last in
 		// Screen.resolutions.
 		System.Array.Reverse(resolute);
